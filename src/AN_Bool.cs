@@ -1,0 +1,8 @@
+/// <summary>
+/// Yes is 0 and No is 1, the reverse of the usual bool-to-int mapping.
+/// </summary>
+public enum AN_Bool {
+
+	Yes = 0,
+	No = 1
+}

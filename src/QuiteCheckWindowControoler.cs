@@ -21,7 +21,7 @@ public class QuiteCheckWindowControoler : MonoBehaviour
 		itemPos		= _itemPos;
 		unitID		= _unitID;
 
-		int inItemID	= PlayerPrefs.GetInt ("UnitItem" + unitID + "_" + itemPos);
+		int inItemID	= PlayerPrefs.GetInt ("UnitItem" + unitID + "_" + itemPos, -1);
 
 		if (GlobalParam.langage == 0) {
 			if (inItemID == -1) {

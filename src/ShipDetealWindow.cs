@@ -33,6 +33,15 @@ public class ShipDetealWindow : MonoBehaviour
 
 	public void InstanceDetealPlate (int _shipID)
 	{
+		nameText.text = EnemyData.EnemyNameJP [_shipID];
+		int[] quietItemSave		= GetState.GetUnitQuietItem(_shipID);
+		for (int i = 0; i < ItemLabel.Length; i++) {
+			if (quietItemSave [i] == -1) {
+				ItemLabel [i].text = (GlobalParam.langage == 0) ? "なし" : "None";
+			} else {
+				ItemLabel [i].text = (GlobalParam.langage == 0) ? ItemData.ItemNameJp [quietItemSave [i]] : ItemData.ItemNameEn [quietItemSave [i]];
+			}
+		}
 	}
 
 	public void CoiceQuiteItem0 ()
@@ -88,6 +97,8 @@ public class ShipDetealWindow : MonoBehaviour
 		if (quietItemSave[itemPos] != -1) {
 			GetState.SetItemData (quietItemSave [itemPos], 1);
 		}
+		GetState.SetItemData (itemID, -1);
+		GetState.SetUnitQuietItem (shipID, itemPos, itemID);
 
 		InstanceDetealPlate (shipID);
 	}
@@ -105,6 +116,7 @@ public class ShipDetealWindow : MonoBehaviour
 		if (quietItemSave[itemPos] != -1) {
 			GetState.SetItemData (quietItemSave [itemPos], 1);
 		}
+		GetState.SetUnitQuietItem (shipID, itemPos, -1);
 
 		InstanceDetealPlate (shipID);
 

@@ -291,7 +291,7 @@ public class UnitPlate : MonoBehaviour
                         {
                             // A unit was already picked by ID, so this asks to put it into this
                             // slot instead of starting a slot selection.
-                            unitWindowControoler.OpenChangeUnitCheckWindow(memberDataIndex - 1, unitWindowControoler.choseUnitID);
+                            unitWindowControoler.OpenChangeUnitCheckWindow(listIndex_0, unitWindowControoler.choseUnitID);
                         }
                         else
                         {

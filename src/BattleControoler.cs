@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BattleControoler : MonoBehaviour {
+
+	public BattleView battleView;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class CharacterControoler : MonoBehaviour {
+
+	//チュートリアルで出したキャラ
+	public bool tyutorealInstanceFlg;
+}

@@ -1,0 +1,4 @@
+// 所持ユニット一覧の1件
+public class UnitDataList {
+	public int ID;
+}

@@ -19,6 +19,8 @@ public static class Program
 			string result = Execute(line);
 			if (result.Length > 0) Console.WriteLine(result);
 		}
+		// The engine writes the save when the game quits.
+		PlayerPrefs.Save();
 	}
 
 	// Runs one command and returns what it prints.

@@ -24,7 +24,7 @@ public static class Scenes
 		World.Step(1, Frame);
 	}
 
-	public const float Frame = 0.02f;
+	public const float Frame = 0.01f;
 
 	static GameObject Obj(string name, GameObject parent = null, bool active = true, float y = 0)
 	{
@@ -271,7 +271,7 @@ public static class Scenes
 		deteal.quiteWindow = Obj("ItemChoiceWindow", homeObj, false);
 		juge.unitDetealWindow = deteal;
 
-		QuiteCheckWindowControoler quite = Obj("QuiteCheckWindow", homeObj, false).AddComponent<QuiteCheckWindowControoler>();
+		QuiteCheckWindowControoler quite = Obj("QuiteCheckWindow", homeObj).AddComponent<QuiteCheckWindowControoler>();
 		quite.text = Labels("QuiteText", 10, quite.gameObject);
 		quite.titleText = Labels("QuiteTitle", 2, quite.gameObject);
 		quite.unitDetealWindow = deteal;
@@ -286,6 +286,7 @@ public static class Scenes
 		check.unitWindowController = units;
 		check.backSprite = Obj("MenberCheckBack", homeObj, false);
 		units.menberCheckWindow = check;
+		units.SetMembar = GlobalParam.playerPartyNum - 1;
 
 		// Training level-up window and its effect.
 		TraningControoler traning = Obj("Traning", homeObj).AddComponent<TraningControoler>();

@@ -153,6 +153,7 @@ public class EventController : MonoBehaviour {
 					if(eventFlg){
 						TalkEffect(int.Parse(EventData.eventTextJp[nextNum,1]));	
 					}
+					nextNum = 0;
 				}
 			}
 			if(Application.platform == RuntimePlatform.Android){						//スマホ用

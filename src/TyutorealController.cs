@@ -136,6 +136,7 @@ public class TyutorealController : MonoBehaviour {
 						if(Label_checkEvent){
 							TalkEffect(int.Parse(TyutorealData.eventTextJp[nextNum,1]));
 						}
+						nextNum = 0;
 					}
 				}
 				

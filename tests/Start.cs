@@ -1,5 +1,7 @@
 // Test helper: starts the example host's scene as a person would, on a save of their own.
+using System;
 using System.Globalization;
+using System.Reflection;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -16,8 +18,14 @@ public static class Start
 		string path = Path.GetTempFileName();
 		File.WriteAllText(path, save.Replace(' ', '\n'));
 		PlayerPrefs.Use(path);
-		typeof(GlobalParam).TypeInitializer.Invoke(null, null);
-		typeof(GetState).TypeInitializer.Invoke(null, null);
+		// A new run: the statics start again as their initializers set them.
+		foreach (FieldInfo f in typeof(GlobalParam).GetFields()) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+		GlobalParam.langage = Application.systemLanguage == SystemLanguage.Japanese ? 0 : 1;
+		GlobalParam.haveGold = PlayerPrefs.GetInt("HaveGold");
+		GlobalParam.countryLevel = PlayerPrefs.GetInt("CountryLevel");
+		GlobalParam.playerPartyNum = 6;
+		GetState.GetUnitData();
+		GetState.haveItemDataList.Clear();
 		Scenes.Load(scene, n);
 	}
 

@@ -42,7 +42,16 @@ public static class Program
 				default: return "unknown command: " + w[0];
 			}
 		}
-		catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException)
+		catch (TargetInvocationException e)
+		{
+			// As the engine's console: the script's error is shown and the game goes on.
+			return "error: " + e.InnerException.Message;
+		}
+		catch (ArgumentException e)
+		{
+			return "no object " + e.Message;
+		}
+		catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException)
 		{
 			return "usage: call OBJECT METHOD [INT...] | click OBJECT | drag OBJECT DY | tap | wait SECONDS | screen W H | show";
 		}

@@ -3,15 +3,13 @@ using Xunit;
 
 public class LevelUpTests
 {
-	static void Home(string save) { Start.Scene("Home", save: save); }
-
 	const string Plate = "ListGrid/UnitPlate(Clone)";
 	const string Msg = "JugeButton/MessageText";
 
 	[Fact]
 	public void PlateLevelUpPaysSavesRedrawsThenShortOfGold()
 	{
-		Home("HaveGold=150 HaveUnit1=1");
+		Start.Scene("Home", save: "HaveGold=150 HaveUnit1=1");
 		Start.Run("call UnitWindow ShowUnitWindow 3", "call " + Plate + " DesideButton", "wait 2");
 		Assert.Equal("Increase Squire level for 100G?", Start.Text(Msg));
 		Start.Run("call JugeButton YesButton", "wait 0.8");
@@ -39,7 +37,7 @@ public class LevelUpTests
 	public void PlateCapByCountryLevelAndNoFreeTheWindow()
 	{
 		// Unit 1 sits at the cap of country level 0; unit 2 is below it.
-		Home("HaveGold=5000 HaveUnit1=1 HaveUnit2=1 unitLevel1=3");
+		Start.Scene("Home", save: "HaveGold=5000 HaveUnit1=1 HaveUnit2=1 unitLevel1=3");
 		Start.Run("call UnitWindow ShowUnitWindow 3", "call " + Plate + "#0 DesideButton", "wait 3");
 		Assert.StartsWith("At your current National Power level", Start.Text(Msg));
 		Assert.True(Start.Shown("JugeButton/CloseButton"));
@@ -52,7 +50,7 @@ public class LevelUpTests
 		Assert.Equal(5000, GlobalParam.haveGold);
 		Assert.Equal(0, PlayerPrefs.GetInt("unitLevel2"));
 
-		Home("HaveGold=5000 HaveUnit1=1 unitLevel1=3 CountryLevel=1");
+		Start.Scene("Home", save: "HaveGold=5000 HaveUnit1=1 unitLevel1=3 CountryLevel=1");
 		Start.Run("call UnitWindow ShowUnitWindow 3", "call " + Plate + " DesideButton", "wait 3");
 		Assert.Equal("Increase Squire level for 530G?", Start.Text(Msg));
 	}
@@ -60,7 +58,7 @@ public class LevelUpTests
 	[Fact]
 	public void TrainingWindowLevelsUpIgnoresPressesDuringEffectThenShortOfGold()
 	{
-		Home("HaveGold=150 HaveUnit1=1");
+		Start.Scene("Home", save: "HaveGold=150 HaveUnit1=1");
 				Start.Run("call Traning OpenLevelUpWindow 1");
 		Assert.Equal("Lv.0", Start.Text("LevelUpWindow/LevelUpText0"));
 		Assert.Equal("Lv.1", Start.Text("LevelUpWindow/LevelUpText1"));

@@ -403,6 +403,7 @@ public static class Scenes
 		ship.ItemChoiceWindow = Obj("ShipItemChoice", ship.gameObject, false);
 		ship.shipObj = Objs("Ship", 3, ship.gameObject);
 		ship.shipObj[PlayerPrefs.GetInt("MainShipID")].SetActive(true);
+		ship.InstanceDetealPlate(PlayerPrefs.GetInt("MainShipID"));
 
 		// World map, dungeon detail and its found items.
 		MapControoler map = Obj("Map", homeObj).AddComponent<MapControoler>();

@@ -30,13 +30,13 @@ public class MenberCheckWindowControoler : MonoBehaviour
 			if (GlobalParam.langage == 0) {
 				titleText.text = "[772200]" + UnitData.UnitNameJp [_unitID] + "[4f3000]を乗船させますか？[-]";
 			} else {
-				titleText.text = "[772200]" + UnitData.UnitNameJp [_unitID] + "[4f3000]を乗船させますか？[-]";
+				titleText.text = "[4f3000]Put [772200]" + UnitData.UnitNameEn [_unitID] + "[4f3000] on board?[-]";
 			}
 		} else {
 			if (GlobalParam.langage == 0) {
 				titleText.text = "[772200]" + UnitData.UnitNameJp [_changeUnitID] + "[4f3000]を下船させ[772200]" + UnitData.UnitNameJp [_unitID] + "[4f3000]を乗船させますか？";
 			} else {
-				titleText.text = UnitData.UnitNameJp [_changeUnitID] + "を下船させ" + UnitData.UnitNameJp [_unitID] + "を乗船させますか？";
+				titleText.text = "[4f3000]Take [772200]" + UnitData.UnitNameEn [_changeUnitID] + "[4f3000] off and put [772200]" + UnitData.UnitNameEn [_unitID] + "[4f3000] on board?";
 			}
 		}
 		text [2].text					= defaltData [1] + " kt";

@@ -35,12 +35,17 @@ public class ShipDetealWindow : MonoBehaviour
 	{
 		nameText.text = EnemyData.EnemyNameJP [_shipID];
 		int[] quietItemSave		= GetState.GetUnitQuietItem(_shipID);
+		int[] shipParam			= new int[paramText.Length];
 		for (int i = 0; i < ItemLabel.Length; i++) {
 			if (quietItemSave [i] == -1) {
 				ItemLabel [i].text = (GlobalParam.langage == 0) ? "なし" : "None";
 			} else {
 				ItemLabel [i].text = (GlobalParam.langage == 0) ? ItemData.ItemNameJp [quietItemSave [i]] : ItemData.ItemNameEn [quietItemSave [i]];
+				shipParam [ItemData.ItemDatas [quietItemSave [i], 0]] += ItemData.ItemDatas [quietItemSave [i], 1];
 			}
+		}
+		for (int i = 0; i < paramText.Length; i++) {
+			paramText [i].text = shipParam [i].ToString ();
 		}
 	}
 

@@ -155,6 +155,7 @@ public class HomeJobsTests
 		Assert.False(Start.Shown("ShipItemWindow"));
 		Start.Run("call ShipDetealWindow SetQuiteItem 3 0 1");
 		Assert.Equal("Steel Armor", Start.Text("ShipItem0"));
+		Assert.Equal("0|0|12", string.Join("|", Start.Text("ShipParam0"), Start.Text("ShipParam1"), Start.Text("ShipParam2")));
 		Assert.Equal(new[] { 1, 0 }, new[] { P("HaveItem0"), P("HaveItem3") });
 		Start.Run("call ShipDetealWindow OutQuiteItem 0 1");
 		Assert.Equal("None", Start.Text("ShipItem0"));

@@ -228,8 +228,8 @@ public class JugeButtonController : MonoBehaviour
 	{
 		nowEvent = eventNum;
 
-		button [2].GetComponent<Animation> ().Play ();
 		button [2].SetActive (true);
+		button [2].GetComponent<Animation> ().Play ();
 		closeText.text = "CLOSE";
 		messegeTextLabel.GetComponent<TypewriterEffect> ().Finish ();
 

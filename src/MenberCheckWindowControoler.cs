@@ -25,6 +25,10 @@ public class MenberCheckWindowControoler : MonoBehaviour
 
 		int[]	defaltData				= new int[(int)(text.Length / 2f)];
 		int[]	chengeData				= new int[(int)(text.Length / 2f)];
+		if (_changeUnitID != -1) {
+			GetState.GetUnitStatsu (true, _changeUnitID).CopyTo (defaltData, 0);
+		}
+		GetState.GetUnitStatsu (true, _unitID).CopyTo (chengeData, 0);
 
 		if (_changeUnitID == -1) {
 			if (GlobalParam.langage == 0) {
@@ -95,7 +99,7 @@ public class MenberCheckWindowControoler : MonoBehaviour
 		}
 		if (defaltData [6] > chengeData [6]) {
 			text [9].color = color [1];
-			text [9].text += "(-" + (defaltData [6] -  chengeData [6]) + ")";
+			text [9].text += "(-" + ((defaltData [6] -  chengeData [6]) / 10f) + "%)";
 		}
 		if (defaltData [6] == chengeData [6]) {
 			text [9].color = color [2];

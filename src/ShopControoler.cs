@@ -324,7 +324,7 @@ public class ShopControoler : MonoBehaviour {
 
 		if(num==0)
 		{
-			ChangeTab1();
+			ChangeTab0();
 			ShowText();
 		}else{
 			ChangeTab1();

@@ -31,9 +31,8 @@ public class UnitLevelUPWindow : MonoBehaviour
         backSprite.SetActive(true);
         unitID = _unitID;
 
-        // Index 5 is read below, so text needs at least 12 labels or these arrays are too short.
-        int[] oldDeta = new int[text.Length/2];
-        int[] newDeta = new int[text.Length/2];
+        int[] oldDeta = GetState.GetUnitStatsu(true, unitID);
+        int[] newDeta = GetState.GetUnitParam(false, -1, -1, PlayerPrefs.GetInt("unitLevel" + unitID) + 1, true, unitID);
 
         if (GlobalParam.langage == 0)
         {

@@ -215,7 +215,9 @@ public class UnitPlate : MonoBehaviour
             }
         }
 
-        // In slot-swap mode the player's boss unit gets no button, so it cannot be picked.
+        // In slot-swap mode the player's boss unit gets no button, so it cannot be picked. A reused
+        // plate shows it again for the other units.
+        button.SetActive(true);
         if (unitID == GlobalParam.playerBossUnitID && unitDetealType == 0)
         {
             button.SetActive(false);

@@ -62,6 +62,7 @@ public class LevelUpTests
 				Start.Run("call Traning OpenLevelUpWindow 1");
 		Assert.Equal("Lv.0", Start.Text("LevelUpWindow/LevelUpText0"));
 		Assert.Equal("Lv.1", Start.Text("LevelUpWindow/LevelUpText1"));
+		Assert.Equal("35 kt|39 kt(+4)", Start.Text("LevelUpWindow/LevelUpText2") + "|" + Start.Text("LevelUpWindow/LevelUpText3"));
 		Assert.Equal("x100", Start.Text("LevelUpWindow/LevelUpGold"));
 		Start.Run("call LevelUpWindow YesButton", "call LevelUpWindow YesButton", "call LevelUpWindow NoButton");
 		Assert.Equal(50, GlobalParam.haveGold);

@@ -39,8 +39,8 @@ public class ShopTests
 	public void EmptySaveRefusesBuyAndSell()
 	{
 		Open("", "OpenBuyItemWindow");
-		Assert.Throws<System.ArgumentException>(() => Program.Find(P));
-		Start.Run("call Shop ChangeTab0", "call " + P + " ButtonPress", "wait 2");
+		Assert.Equal("Ring of Vigor|900G", Start.Text(P + "/ItemName") + "|" + Start.Text(P + "/ItemPrice"));
+		Start.Run("call " + P + " ButtonPress", "wait 2");
 		Assert.Equal("Trader:\nYou don't have enough money.", Start.Text("ShopText"));
 		Assert.False(PlayerPrefs.HasKey("HaveItem5"));
 		Start.Get<ShopControoler>("Shop").ItemSell(5, true);

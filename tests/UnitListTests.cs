@@ -91,6 +91,7 @@ public class UnitListTests
 		Start.Run("call UnitWindow ShowUnitWindow 1", "call " + P + "#1 DesideButton", "call " + L + "#1 DesideButton");
 		Assert.True(Start.Shown("MenberCheckWindow"));
 		Assert.Equal("[4f3000]Take [772200]Longbowman[4f3000] off and put [772200]Squire[4f3000] on board?", Start.Text("CheckTitle"));
+		Assert.Equal("45 kt|35 kt(-10)", Start.Text("CheckText2") + "|" + Start.Text("CheckText3"));
 		Start.Run("call MenberCheckWindow NoButton");
 		Assert.Equal("Change|Change", Start.Text(P + "#1/Button/ButtonText") + "|" + Start.Text(L + "#1/Button/ButtonText"));
 		Assert.Equal(new[] { 0, 2, -1 }, GetState.GetStartMember(3));

@@ -48,7 +48,7 @@ public class EventController : MonoBehaviour {
 	public GameObject[] textWindow;							//吹き出しのオブジェクトを格納
 	private bool flashEffReversFlg;							//ドラゴンを呼び出すイベント用
 	private bool flashSlowEffReversFlg;						//同上
-	private int tmpSide = -1;								//テキスト制御用のフラグ
+	private int finishedTextNum = -1;						//テキスト制御用のフラグ
 
 	void Start(){
 		Time.timeScale = 1;										//テストプレイ用にタイムスケールを1に初期化
@@ -442,13 +442,13 @@ public class EventController : MonoBehaviour {
 	public void TextFinishOnFlg(){														//テキストがすべて終わった時にクリックを行えるようにするためのフラグ
 		if(!clickFlg && !textFinishFlg && !eventEndFlg){
 			CancelInvoke("TextFinishOnFlgDo");
-			// tmpSide remembers the text already handled, so the 0.3 s unlock is scheduled once
-			// per text.
-			if(tmpSide != NowNum){
+			// finishedTextNum remembers the text already handled, so the 0.3 s unlock is scheduled
+			// once per text.
+			if(finishedTextNum != NowNum){
 				Invoke ("TextFinishOnFlgDo", 0.3f);										//テキスト終わったあと少し経ってからクリックしないと0.3秒前にクリックされていた場合クリックできることになってしまう
 				textFinishFlg = true;												
 			}
-			tmpSide = NowNum;
+			finishedTextNum = NowNum;
 		}
 	}
 

@@ -41,120 +41,120 @@ public class QuiteCheckWindowControoler : MonoBehaviour
 
 		int unitLevel = PlayerPrefs.GetInt ("unitLevel" + unitID);
 
-		int[]	changeData				= GetState.GetUnitParam(false, -1, -1, unitLevel, true, unitID);
+		int[]	defaltData				= GetState.GetUnitParam(false, -1, -1, unitLevel, true, unitID);
 		//装備するアイテムデータを計算してもらう
-		int[]	defaltData				= GetState.GetUnitParam(true, itemPos, afterItemID, unitLevel, true, unitID);
+		int[]	changeData				= GetState.GetUnitParam(true, itemPos, afterItemID, unitLevel, true, unitID);
 
-		text [0].text						= changeData[0] .ToString();
-		text [1].text						= defaltData[0] .ToString();
+		text [0].text						= defaltData[0] .ToString();
+		text [1].text						= changeData[0] .ToString();
 
-		if (changeData[0] < defaltData[0]) {
+		if (defaltData[0] < changeData[0]) {
 			text [1].color = color [0];
-			text [1].text += "(+" + (defaltData [0] - changeData [0]) + ")";
+			text [1].text += "(+" + (changeData [0] - defaltData [0]) + ")";
 		}
-		if (changeData[0] > defaltData[0]) {
+		if (defaltData[0] > changeData[0]) {
 			text [1].color = color [1];
-			text [1].text += "(-" + (changeData [0] - defaltData [0]) + ")";
+			text [1].text += "(-" + (defaltData [0] - changeData [0]) + ")";
 		}
-		if (changeData[0] == defaltData[0]) {
+		if (defaltData[0] == changeData[0]) {
 			text [1].color = color [2];
 		}
 
-		text [2].text					= changeData [1] + "";
-		text [3].text					= defaltData [1] + "";
+		text [2].text					= defaltData [1] + "";
+		text [3].text					= changeData [1] + "";
 
-		if (changeData [1] < defaltData [1]) {
+		if (defaltData [1] < changeData [1]) {
 			text [3].color = color [0];
-			text [3].text += "(+" + (defaltData [1] - changeData [1]) + ")";
+			text [3].text += "(+" + (changeData [1] - defaltData [1]) + ")";
 		}
-		if (changeData [1] > defaltData [1]) {
+		if (defaltData [1] > changeData [1]) {
 			text [3].color = color [1];
-			text [3].text += "(-" + (changeData [1] - defaltData [1]) + ")";
+			text [3].text += "(-" + (defaltData [1] - changeData [1]) + ")";
 		}
-		if (changeData [1] == defaltData [1]) {
+		if (defaltData [1] == changeData [1]) {
 			text [3].color = color [2];
 		}
 
-		text [4].text					= changeData [2] + "";
-		text [5].text					= defaltData [2] + "";
+		text [4].text					= defaltData [2] + "";
+		text [5].text					= changeData [2] + "";
 
-		if (changeData [2] < defaltData [2]) {
+		if (defaltData [2] < changeData [2]) {
 			text [5].color = color [0];
-			text [5].text += "(+" + (defaltData [2] - changeData [2]) + ")";
+			text [5].text += "(+" + (changeData [2] - defaltData [2]) + ")";
 		}
-		if (changeData [2] > defaltData [2]) {
+		if (defaltData [2] > changeData [2]) {
 			text [5].color = color [1];
-			text [5].text += "(-" + (changeData [2] - defaltData [2]) + ")";
+			text [5].text += "(-" + (defaltData [2] - changeData [2]) + ")";
 		}
-		if (changeData [2] == defaltData [2]) {
+		if (defaltData [2] == changeData [2]) {
 			text [5].color = color [2];
 		}
 
-		if (changeData [3] > 40) {
+		if (defaltData [3] > 40) {
 			text [6].text					= "S";
-		} else if (changeData [3] > 35) {
+		} else if (defaltData [3] > 35) {
 			text [6].text					= "A";
-		} else if (changeData [3] > 30) {
+		} else if (defaltData [3] > 30) {
 			text [6].text					= "B";
-		} else if (changeData [3] > 25) {
+		} else if (defaltData [3] > 25) {
 			text [6].text					= "C";
 		} else {
 			text [6].text					= "D";
 		}
 
-		if (defaltData [3] > 40) {
+		if (changeData [3] > 40) {
 			text [7].text					= "S";
-		} else if (defaltData [3] > 35) {
+		} else if (changeData [3] > 35) {
 			text [7].text					= "A";
-		} else if (defaltData [3] > 30) {
+		} else if (changeData [3] > 30) {
 			text [7].text					= "B";
-		} else if (defaltData [3] > 25) {
+		} else if (changeData [3] > 25) {
 			text [7].text					= "C";
 		} else {
 			text [7].text					= "D";
 		}
 
-		if (changeData [3] < defaltData [3]) {
+		if (defaltData [3] < changeData [3]) {
 			text [7].color = color [0];
 		}
-		if (changeData [3] > defaltData [3]) {
+		if (defaltData [3] > changeData [3]) {
 			text [7].color = color [1];
 		}
-		if (changeData [3] == defaltData [3]) {
+		if (defaltData [3] == changeData [3]) {
 			text [7].color = color [2];
 		}
 
-		if (changeData [4] < 15) {
+		if (defaltData [4] < 15) {
 			text [8].text = "S";
-		} else if (changeData [4] < 19) {
+		} else if (defaltData [4] < 19) {
 			text [8].text = "A";
-		} else if (changeData [4] < 21) {
+		} else if (defaltData [4] < 21) {
 			text [8].text = "B";
-		} else if (changeData [4] < 25) {
+		} else if (defaltData [4] < 25) {
 			text [8].text = "C";
 		} else {
 			text [8].text = "D";
 		}
 
-		if (defaltData [4] < 15) {
+		if (changeData [4] < 15) {
 			text [9].text = "S";
-		} else if (defaltData [4] < 19) {
+		} else if (changeData [4] < 19) {
 			text [9].text = "A";
-		} else if (defaltData [4] < 21) {
+		} else if (changeData [4] < 21) {
 			text [9].text = "B";
-		} else if (defaltData [4] < 25) {
+		} else if (changeData [4] < 25) {
 			text [9].text = "C";
 		} else {
 			text [9].text = "D";
 		}
 
-		if (changeData [4] < defaltData [4]) {
+		if (defaltData [4] < changeData [4]) {
 			text [9].color = color [1];
 		}
-		if (changeData [4] > defaltData [4]) {
+		if (defaltData [4] > changeData [4]) {
 			text [9].color = color [0];
 		}
-		if (changeData [4] == defaltData [4]) {
+		if (defaltData [4] == changeData [4]) {
 			text [9].color = color [2];
 		}
 	}

@@ -49,18 +49,12 @@ public class TyutorealController : MonoBehaviour {
 	private bool TextFinishCallFlg;
 	private float TextFinishCallAddTime;
 	private float TextFinishCallTime = 0.15f;
-	private int tmpSide = -1;
+	private int finishedTextNum = -1;
 	public GameObject[] textWindow;
 	private bool flashEffReversFlg;
 	private bool flashSlowEffReversFlg;
 
 	public void StartTyutoreal(){
-		int CastleHp = 0;
-		int CastleTp = 0;
-		int CastleMp = 0;
-		int CastleLevel = 1;
-		string SOS_Select_Message = string.Empty;
-
 		if (charaCamera != null) {
 			charaCamera.SetActive (true);
 		}
@@ -119,8 +113,8 @@ public class TyutorealController : MonoBehaviour {
 							EventEnd();
 							eventEndFlg = true;
 						}else{
-							bool Label_checkEvent = CheckEvent();
-							if(Label_checkEvent){
+							bool eventFlg = CheckEvent();
+							if(eventFlg){
 								TalkEffect(int.Parse(TyutorealData.eventTextJp[nextNum,1]));
 							}
 							NowNum = nextNum;
@@ -132,8 +126,8 @@ public class TyutorealController : MonoBehaviour {
 					stanbyAddTime += 0.01f;
 					if(stanbyAddTime > stanbyTime){
 						stanbyFlg = true;
-						bool Label_checkEvent = CheckEvent();
-						if(Label_checkEvent){
+						bool eventFlg = CheckEvent();
+						if(eventFlg){
 							TalkEffect(int.Parse(TyutorealData.eventTextJp[nextNum,1]));
 						}
 						nextNum = 0;
@@ -400,8 +394,8 @@ public class TyutorealController : MonoBehaviour {
 	private void ShowSprite(int exEventNum, int side){
 		if(instanceObj[side] != null)Destroy(instanceObj[side]);
 		// The prefab path uses a three-digit ID, so 7 loads "Event/ch007".
-		GameObject _g = Resources.Load("Event/ch"+UnitData.UnitDatas[TyutorealData.exEventNum[exEventNum,2],0].ToString("D3")) as GameObject;
-		instanceObj [side] = Instantiate (_g, chara [side].transform.position, chara [side].transform.rotation) as GameObject;
+		GameObject charaObj = Resources.Load("Event/ch"+UnitData.UnitDatas[TyutorealData.exEventNum[exEventNum,2],0].ToString("D3")) as GameObject;
+		instanceObj [side] = Instantiate (charaObj, chara [side].transform.position, chara [side].transform.rotation) as GameObject;
 		// Z is negated before the scene scale, giving (5, 5, -5) in Battle or (6, 6, -6)
 		// elsewhere.
 		instanceObj [side].transform.localScale = new Vector3 (1.0f, 1.0f, -1.0f);
@@ -483,13 +477,13 @@ public class TyutorealController : MonoBehaviour {
 	public void TextFinishOnFlg(){
 		//SEが流れる対策
 		if (!clickFlg && !textFinishFlg) {
-			// tmpSide holds the last line index, so the delay is armed once per line.
-			if(tmpSide != NowNum){
+			// finishedTextNum holds the last finished line index, so the delay is armed once per line.
+			if(finishedTextNum != NowNum){
 				TextFinishCallAddTime = 0;
 				TextFinishCallFlg = true;
 				textFinishFlg = true;							
 			}
-			tmpSide = NowNum;
+			finishedTextNum = NowNum;
 		}
 	}
 	

@@ -23,8 +23,8 @@ public class MenberCheckWindowControoler : MonoBehaviour
 		changeUnitID					= _changeUnitID;	//引数２
 		chengeMenberData				= _chengeMenberData;
 
-		int[]	defaltData				= new int[(int)(text.Length / 2f)];
-		int[]	chengeData				= new int[(int)(text.Length / 2f)];
+		int[]	defaltData				= new int[text.Length / 2];
+		int[]	chengeData				= new int[text.Length / 2];
 		if (_changeUnitID != -1) {
 			GetState.GetUnitStatsu (true, _changeUnitID).CopyTo (defaltData, 0);
 		}

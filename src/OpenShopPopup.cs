@@ -10,7 +10,6 @@ public class OpenShopPopup : MonoBehaviour {
 		// The gold tab is selected each time the popup opens, if the tab has a ToggleGrid.
 		ToggleGrid togGrid = targetTab.GetComponent<ToggleGrid>();
 		if (togGrid) {
-            Debug.Log("fffffffffffffffffffffffffff");
 			togGrid.goldTab.value = true;
 			togGrid.OnGoldTab(null);
 		}

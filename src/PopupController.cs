@@ -5,7 +5,6 @@ public class PopupController : MonoBehaviour {
 	public string exitAnimationName;
 	
 	void Start () {
-		UIButton button = exitButton.GetComponent<UIButton>();
 		UIEventListener listener = exitButton.GetComponent<UIEventListener>();
 		if (listener == null) {
 			listener = exitButton.gameObject.AddComponent<UIEventListener>();

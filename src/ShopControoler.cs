@@ -230,8 +230,7 @@ public class ShopControoler : MonoBehaviour {
 
 				if(ItemData.ShopDatas[i,1] <= typeNum)
 				{
-					GameObject plateObj = null;
-					plateObj = (GameObject)Instantiate(generatePlate);
+					GameObject plateObj = Instantiate(generatePlate);
 					plateObj.transform.parent = gridObj.transform;
 					plateObj.transform.localScale = new Vector3(1f, 1f, 1f);		
 					Vector3 pos = new Vector3(startPlate.transform.position.x,startPlate.transform.position.y - index * margin,startPlate.transform.position.z);
@@ -257,8 +256,7 @@ public class ShopControoler : MonoBehaviour {
 			for (var i = 0;i < GetState.haveItemDataList.Count ; i++)
 			{
 		
-				GameObject plateObj = null;
-				plateObj = (GameObject)Instantiate(generatePlate);
+				GameObject plateObj = Instantiate(generatePlate);
 				plateObj.transform.parent = gridObj.transform;
 				plateObj.transform.localScale = new Vector3(1f, 1f, 1f);		
 				Vector3 pos = new Vector3(startPlate.transform.position.x,startPlate.transform.position.y - index * margin,startPlate.transform.position.z);

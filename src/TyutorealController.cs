@@ -329,10 +329,10 @@ public class TyutorealController : MonoBehaviour {
 			//決定
 		case 7:
 			PlayerPrefs.SetInt("TrainingTyutorealFlg", tyutorealID+1);
-			int[] _data = GetState.GetStartMember(6);
+			int[] unitData = GetState.GetStartMember(GlobalParam.playerPartyNum);
 			// One unit hand is shown for each start member slot not holding -1.
-			for(int i = 0; i < _data.Length; i++){
-				if(_data[i] != -1){
+			for(int i = 0; i < unitData.Length; i++){
+				if(unitData[i] != -1){
 					tyutorealHand_Unit[i].SetActive(true);
 				} 
 			}

@@ -230,7 +230,7 @@ public class UnitPlate : MonoBehaviour
 
         if (unitDetealType == 3)
         {
-            int[] unitData = GetState.GetStartMember(6);
+            int[] unitData = GetState.GetStartMember(GlobalParam.playerPartyNum);
 
 
             for (int a = 0; a < unitData.Length; a++)
@@ -460,7 +460,7 @@ public class UnitPlate : MonoBehaviour
                 {
                     // A jump only happens if the target entry exists, so the list end leaves the
                     // plate in place.
-                    if (memberDataIndex + skipCount < GetState.unitDataList.Count && memberDataIndex + skipCount < GetState.unitDataList.Count)
+                    if (memberDataIndex + skipCount < GetState.unitDataList.Count)
                     {
                         memberDataIndex = memberDataIndex + skipCount;
 

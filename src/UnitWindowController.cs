@@ -55,7 +55,7 @@ public class UnitWindowController : MonoBehaviour {
 	//ShopControoler.generateItemPlate と同じ並べ方
 	private UnitPlate MakePlate(GameObject grid, GameObject startPlate, int row, int listIndex, int dataIndex, int type)
 	{
-		GameObject plateObj = (GameObject)Instantiate(platePrefab);
+		GameObject plateObj = Instantiate(platePrefab);
 		plateObj.SetActive(true);
 		plateObj.transform.parent = grid.transform;
 		plateObj.transform.localScale = new Vector3(1f, 1f, 1f);
